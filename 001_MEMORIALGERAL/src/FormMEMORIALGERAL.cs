@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 
@@ -6,6 +7,52 @@ namespace MEMORIALGERAL
 {
     public partial class FormMEMORIALGERAL : System.Windows.Forms.Form
     {
+        /// <summary>
+        /// Builds the window's tables before InitializeComponent runs, so the command can fill the
+        /// points before the window opens.
+        /// </summary>
+        public FormMEMORIALGERAL()
+        {
+            Load += new System.EventHandler(FormMEMORIAL_Load);
+            this.Resize += new System.EventHandler(FormMEMORIALGERAL_Resize);
+
+            // The per-point tables share one index, so row i of every table describes the same point.
+            XPONTO = new string[100000];
+            XCOORDX = new string[100000];
+            XCOORDY = new string[100000];
+
+            // Load fills every slot of these lists and adds each to a ComboBox, so each holds
+            // exactly as many entries as Load fills.
+            XLPONTO = new string[5];
+            XLSITUA = new string[6];
+            XLSITUAX = new string[6];
+            XLCONFRO = new string[5];
+            XLCONFROX = new string[5];
+            XLDATUM = new string[4];
+            XLMC = new string[8];
+            XLESC = new string[20];
+            XLFOR = new string[6];
+            XLNCDA = new string[6];
+            XLNCDD = new string[5];
+            XLNCDC = new string[7];
+            XLMODMEM = new string[48];
+
+            VSXNFONTE = "Arial";
+
+            InitializeComponent();
+        }
+
+        internal bool XFLAGVERIFICA;
+        internal int IDATUM, VIXTIPO, ILBP, XNPT, NCDA, NCDD, NCDC;
+        internal string XDATUM, VSXNFONTE;
+        internal string[] XPONTO, XCOORDX, XCOORDY;
+        internal string[] XLPONTO, XLSITUA, XLSITUAX, XLCONFRO, XLCONFROX, XLDATUM, XLMC, XLESC, XLFOR,
+            XLNCDA, XLNCDD, XLNCDC, XLMODMEM;
+        internal ControlPlaces[] CtrlPos;
+
+        [DllImport("user32.dll")]
+        internal static extern bool SetForegroundWindow(IntPtr hWnd);
+
         /// <summary>
         /// Fills every choice list with its defaults first, then reads the saved settings, so that
         /// saved values can replace the defaults.
@@ -18,12 +65,16 @@ namespace MEMORIALGERAL
             XLPONTO[2] = "V-Vertice";
             XLPONTO[3] = "O-Paralelo";
             XLPONTO[4] = "R-Registro";
+            foreach (string X in (Array)XLPONTO)
+                ComboBox1.Items.AddRange(new object[] { X });
             XLSITUA[0] = "Estrada";
             XLSITUA[1] = "Corrego";
             XLSITUA[2] = "Fazenda";
             XLSITUA[3] = "Propriedade";
             XLSITUA[4] = "Propriedade e Propriedade";
             XLSITUA[5] = "Outros";
+            foreach (string X in (Array)XLSITUA)
+                ComboBox2.Items.AddRange(new object[] { X });
             XLSITUAX[0] = " no limite da faixa de domínio da Estrada XXXX, que liga XXXX e YYYYY ";
             XLSITUAX[1] = " na margem esquerda do Córrego XXXX ";
             XLSITUAX[2] = " na divisa da Fazenda XXXX, código do imovel ZZZ ";
@@ -243,8 +294,8 @@ namespace MEMORIALGERAL
             i = ComboBox1.SelectedIndex;
             string xs;
             // Only the first letter of TXTPONTO is swapped for the code letter of the chosen type;
-            // e.g. "P-12" with "M-Marco" picked becomes "M-12". A SelectedIndex of -1, as when
-            // text is typed rather than picked, makes XLPONTO[-1] throw.
+            // e.g. "P-12" with "M-Marco" picked becomes "M-12". The list is pick-only, so
+            // SelectedIndex is an entry of XLPONTO.
             xs = Strings.Mid(XLPONTO[i], 1, 1);
             TXTPONTO.Text = xs + Strings.Mid(TXTPONTO.Text, 2);
             XPONTO[ILBP] = TXTPONTO.Text;
@@ -264,7 +315,7 @@ namespace MEMORIALGERAL
             int i;
             i = ComboBox2.SelectedIndex;
             // The index lines up with XLSITUAX, the template text for each location name in
-            // XLSITUA. A typed value with index -1 throws here.
+            // XLSITUA. The list is pick-only, so the index is always one of them.
             TXTSITUACAO.Text = XLSITUAX[i];
         }
 
@@ -305,6 +356,124 @@ namespace MEMORIALGERAL
             // here; the perimeter is not recomputed.
             NCDC = ComboBox9.SelectedIndex;
             LBPONTOS_ATUALIZA();
+        }
+
+        private void FormMEMORIALGERAL_Resize(object sender, System.EventArgs e)
+        {
+            ModMEMORIALGERAL.RESIZECONTROLS(this, CtrlPos);
+        }
+
+        /// <summary>
+        /// Shows the point being edited: its name in TXTPONTO and its type, the XLPONTO entry with
+        /// the name's first letter, in ComboBox1, so that picking a type renames this point.
+        /// </summary>
+        private void LBPONTOS_SelectedIndexChanged(object sender, System.EventArgs e)
+        {
+            int i = LBPONTOS.SelectedIndex;
+            // A refresh clears the list first, which passes through -1.
+            if (i < 0)
+                return;
+            ILBP = i;
+            TXTPONTO.Text = XPONTO[i];
+            int j = Array.FindIndex(XLPONTO, X => Operators.CompareString(Strings.Left(X, 1), Strings.Left(XPONTO[i], 1), false) == 0);
+            if (j >= 0)
+                ComboBox1.SelectedIndex = j;
+        }
+
+        /// <summary>
+        /// Lists each point: its name, N and E with NCDC decimals and, but for the closing point,
+        /// the azimuth and distance to the next point.
+        /// </summary>
+        public void LBPONTOS_ATUALIZA()
+        {
+            LBPONTOS.BeginUpdate();
+            LBPONTOS.Items.Clear();
+            checked
+            {
+                for (int i = 0; i < XNPT; i++)
+                {
+                    string xs = XPONTO[i] + "  N " + FORMATA(Conversions.ToDouble(XCOORDY[i]), NCDC) + "  E " + FORMATA(Conversions.ToDouble(XCOORDX[i]), NCDC);
+                    if (i < XNPT - 1)
+                    {
+                        double D = DISTANCIA(i, out double AZ);
+                        xs = xs + "  Az " + FORMATA_AZIMUTE(AZ) + "  D " + FORMATA(D, NCDD);
+                    }
+                    LBPONTOS.Items.Add(xs);
+                }
+            }
+            LBPONTOS.EndUpdate();
+            // The refresh leaves the point being edited selected.
+            if (ILBP < LBPONTOS.Items.Count)
+                LBPONTOS.SelectedIndex = ILBP;
+        }
+
+        /// <summary>Sums the distances between consecutive points, with NCDD decimals.</summary>
+        public void SUB_PERIMETRO()
+        {
+            double P = 0;
+            checked
+            {
+                for (int i = 0; i < XNPT - 1; i++)
+                    P += DISTANCIA(i, out _);
+            }
+            TXTPERIMETRO.Text = FORMATA(P, NCDD);
+        }
+
+        /// <summary>
+        /// Reads the saved choices; a list without a saved value keeps the default Load gave it.
+        /// </summary>
+        public void SUB_MEMORIAL_LE_VAR()
+        {
+            // Each list that Load gives a default, and the name its value is saved under.
+            System.Windows.Forms.ComboBox[] CB = { ComboBox3, ComboBox4, ComboBox5, ComboBox6, ComboBox7, ComboBox8, ComboBox9, ComboBox10, ComboBox11, ComboBox12 };
+            string[] NOMES = { "HEMISFERIO", "MC", "ESCALA", "FORMATO", "DATUM", "NCDD", "NCDC", "MODELO", "NCDA", "FONTE" };
+            checked
+            {
+                for (int i = 0; i < CB.Length; i++)
+                    CB[i].Text = Interaction.GetSetting("MEMORIALGERAL", "PARAMETROS", NOMES[i], CB[i].Text);
+            }
+        }
+
+        /// <summary>
+        /// Distance from point i to the next, and the azimuth to it in degrees clockwise from north.
+        /// </summary>
+        private double DISTANCIA(int i, out double AZ)
+        {
+            double DE, DN;
+            checked
+            {
+                DE = Conversions.ToDouble(XCOORDX[i + 1]) - Conversions.ToDouble(XCOORDX[i]);
+                DN = Conversions.ToDouble(XCOORDY[i + 1]) - Conversions.ToDouble(XCOORDY[i]);
+            }
+            AZ = Math.Atan2(DE, DN) * 180 / Math.PI;
+            if (AZ < 0)
+                AZ += 360;
+            return Math.Sqrt(DE * DE + DN * DN);
+        }
+
+        private static string FORMATA(double V, int ND)
+        {
+            return V.ToString("F" + Conversions.ToString(ND));
+        }
+
+        /// <summary>
+        /// Degrees, minutes and seconds with NCDA decimals on the seconds, or degrees and minutes
+        /// for NCDA -1. The angle is rounded once in its smallest shown unit, so a carry reaches
+        /// the minutes and degrees and 60 never shows.
+        /// </summary>
+        private string FORMATA_AZIMUTE(double AZ)
+        {
+            checked
+            {
+                int ND = Math.Max(NCDA, 0);
+                long ESC = (long)Math.Round(Math.Pow(10, ND));
+                long UMIN = NCDA < 0 ? 1 : 60 * ESC;
+                long T = (long)Math.Round(AZ * 60 * UMIN) % (360 * 60 * UMIN);
+                string xs = Conversions.ToString(T / (60 * UMIN)) + "°" + (T / UMIN % 60).ToString("00") + "'";
+                if (NCDA < 0)
+                    return xs;
+                return xs + ((double)(T % UMIN) / ESC).ToString(ND == 0 ? "00" : "00." + new string('0', ND)) + "\"";
+            }
         }
     }
 }

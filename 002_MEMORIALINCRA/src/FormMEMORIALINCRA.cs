@@ -105,5 +105,55 @@ namespace MEMORIALINCRA
 
             base.Dispose(Disposing);
         }
+
+        internal FORMBD FRM;
+        internal bool FLAGFECHOU;
+        internal double PI;
+        internal string[] XVERTICE, XPONTO, XDISTANCIA, XAZIMUTE, XCOORDX, XCOORDY, XCOORDZ, XSGX, XSGY, XSGZ,
+            XSITUACAO, XCONFRONTA, XFESCALA, XLATITUDE, XLONGITUDE, XRAIO, XCOMP, XHANDLE;
+        internal string[] XCOORDTLX, XCOORDTLY, XCOORDTLZ, XLATDEC, XLONDEC, XDISTUTM, XDISTTL, XAZMUTM, XAZMTL,
+            XMETPOS, XTIPLIM, XCNS, XMATR, XDADOSPDF;
+        internal string[] XLPONTO, XLSITUA, XLCONFRO, XLSITUAX, XLCONFROX, XLMC, XLHE, XLCC, XLESC, XLFOR, XLDATUM,
+            XLNCDA, XLNCDD, XLNCDC, XLNCDG, XLNCDS;
+        internal int XFLAGNORMAU, XFLAGNORMAS;
+        internal Gssoft.Gscad.ApplicationServices.Document doc;
+        internal Gssoft.Gscad.EditorInput.Editor ed;
+        internal MEMORIALGERAL.ControlPlaces[] CtrlPos;
+
+        private void FormMEMORIALINCRA_Load(object sender, System.EventArgs e)
+        {
+            RESIZEFORM();
+        }
+
+        /// <summary>Records each control's place and, in the last slot, the form's bounds.</summary>
+        public void RESIZEFORM()
+        {
+            CtrlPos = new MEMORIALGERAL.ControlPlaces[this.Controls.Count + 1];
+            int i = 0;
+            foreach (System.Windows.Forms.Control c in base.Controls)
+            {
+                CtrlPos[i] = new MEMORIALGERAL.ControlPlaces { Contrl = c, Left = c.Left, Top = c.Top, Width = c.Width, Height = c.Height };
+                checked
+                {
+                    i += 1;
+                }
+            }
+            CtrlPos[i] = new MEMORIALGERAL.ControlPlaces { Left = base.Left, Top = base.Top, Width = base.Width, Height = base.Height };
+        }
+
+        private void FormMEMORIALINCRA_Resize(object sender, System.EventArgs e)
+        {
+            MEMORIALGERAL.ModMEMORIALGERAL.RESIZECONTROLS(this, CtrlPos);
+        }
+
+        private void FormMEMORIALINCRA_Shown(object sender, System.EventArgs e)
+        {
+            MEMORIALGERAL.FormMEMORIALGERAL.SetForegroundWindow(this.Handle);
+        }
+
+        private void FormMEMORIALINCRA_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+        {
+            FLAGFECHOU = true;
+        }
     }
 }
