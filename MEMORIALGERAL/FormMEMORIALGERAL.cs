@@ -65,7 +65,7 @@ namespace MEMORIALGERAL
             XLPONTO[2] = "V-Vertice";
             XLPONTO[3] = "O-Paralelo";
             XLPONTO[4] = "R-Registro";
-            foreach (string X in (Array)XLPONTO)
+            foreach (string X in XLPONTO)
                 ComboBox1.Items.AddRange(new object[] { X });
             XLSITUA[0] = "Estrada";
             XLSITUA[1] = "Corrego";
@@ -73,7 +73,7 @@ namespace MEMORIALGERAL
             XLSITUA[3] = "Propriedade";
             XLSITUA[4] = "Propriedade e Propriedade";
             XLSITUA[5] = "Outros";
-            foreach (string X in (Array)XLSITUA)
+            foreach (string X in XLSITUA)
                 ComboBox2.Items.AddRange(new object[] { X });
             XLSITUAX[0] = " no limite da faixa de domínio da Estrada XXXX, que liga XXXX e YYYYY ";
             XLSITUAX[1] = " na margem esquerda do Córrego XXXX ";
@@ -98,7 +98,7 @@ namespace MEMORIALGERAL
             // The default datum index 3 is SIRGAS2000. IDATUM must stay within the four entries of
             // XLDATUM.
             IDATUM = 3;
-            foreach (string X in (Array)XLDATUM)
+            foreach (string X in XLDATUM)
                 ComboBox7.Items.AddRange(new object[] { X });
             ComboBox7.Text = XLDATUM[IDATUM];
             XDATUM = XLDATUM[IDATUM];
@@ -110,7 +110,7 @@ namespace MEMORIALGERAL
             XLMC[5] = "63";
             XLMC[6] = "69";
             XLMC[7] = "75";
-            foreach (string X in (Array)XLMC)
+            foreach (string X in XLMC)
                 ComboBox4.Items.AddRange(new object[] { X });
             ComboBox4.Text = "51";
             ComboBox3.Text = "S";
@@ -134,7 +134,7 @@ namespace MEMORIALGERAL
             XLESC[17] = "50000";
             XLESC[18] = "75000";
             XLESC[19] = "100000";
-            foreach (string X in (Array)XLESC)
+            foreach (string X in XLESC)
                 ComboBox5.Items.AddRange(new object[] { X });
             ComboBox5.Text = "2000";
             XLFOR[0] = "A0";
@@ -143,7 +143,7 @@ namespace MEMORIALGERAL
             XLFOR[3] = "A2";
             XLFOR[4] = "A3";
             XLFOR[5] = "A4";
-            foreach (string X in (Array)XLFOR)
+            foreach (string X in XLFOR)
                 ComboBox6.Items.AddRange(new object[] { X });
             ComboBox6.Text = "A0";
 
@@ -153,7 +153,7 @@ namespace MEMORIALGERAL
             XLNCDA[3] = "2";
             XLNCDA[4] = "3";
             XLNCDA[5] = "4";
-            foreach (string X in (Array)XLNCDA)
+            foreach (string X in XLNCDA)
                 ComboBox11.Items.AddRange(new object[] { X });
             ComboBox11.Text = "0";
             XLNCDD[0] = "0";
@@ -161,7 +161,7 @@ namespace MEMORIALGERAL
             XLNCDD[2] = "2";
             XLNCDD[3] = "3";
             XLNCDD[4] = "4";
-            foreach (string X in (Array)XLNCDD)
+            foreach (string X in XLNCDD)
                 ComboBox8.Items.AddRange(new object[] { X });
             ComboBox8.Text = "3";
             XLNCDC[0] = "0";
@@ -171,7 +171,7 @@ namespace MEMORIALGERAL
             XLNCDC[4] = "4";
             XLNCDC[5] = "5";
             XLNCDC[6] = "6";
-            foreach (string X in (Array)XLNCDC)
+            foreach (string X in XLNCDC)
                 ComboBox9.Items.AddRange(new object[] { X });
             ComboBox9.Text = "3";
 
@@ -226,7 +226,7 @@ namespace MEMORIALGERAL
             XLMODMEM[45] = "TABULAR-UTM -Vertice/UTM:N,E/Azimute/Distancia/Confrontante";
             XLMODMEM[46] = "TABULAR-AM  -Vertices/Distancia/Azimute/MC/UTM:E,N/Confrontante";
             XLMODMEM[47] = "*OUTROS*";
-            foreach (string X in (Array)XLMODMEM)
+            foreach (string X in XLMODMEM)
                 ComboBox10.Items.AddRange(new object[] { X });
             // "GERAL" is not exactly any entry of XLMODMEM, so it shows as free text and leaves
             // SelectedIndex at -1 until the user picks an item.
@@ -290,14 +290,10 @@ namespace MEMORIALGERAL
 
         private void ComboBox1_TextChanged(object eventSender, System.EventArgs eventArgs)
         {
-            int i;
-            i = ComboBox1.SelectedIndex;
-            string xs;
             // Only the first letter of TXTPONTO is swapped for the code letter of the chosen type;
             // e.g. "P-12" with "M-Marco" picked becomes "M-12". The list is pick-only, so
             // SelectedIndex is an entry of XLPONTO.
-            xs = Strings.Mid(XLPONTO[i], 1, 1);
-            TXTPONTO.Text = xs + Strings.Mid(TXTPONTO.Text, 2);
+            TXTPONTO.Text = Strings.Mid(XLPONTO[ComboBox1.SelectedIndex], 1, 1) + Strings.Mid(TXTPONTO.Text, 2);
             XPONTO[ILBP] = TXTPONTO.Text;
             checked
             {
@@ -312,16 +308,13 @@ namespace MEMORIALGERAL
         }
         private void ComboBox2_TextChanged(object eventSender, System.EventArgs eventArgs)
         {
-            int i;
-            i = ComboBox2.SelectedIndex;
             // The index lines up with XLSITUAX, the template text for each location name in
             // XLSITUA. The list is pick-only, so the index is always one of them.
-            TXTSITUACAO.Text = XLSITUAX[i];
+            TXTSITUACAO.Text = XLSITUAX[ComboBox2.SelectedIndex];
         }
 
         private void ComboBox3_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            int i = ComboBox3.SelectedIndex;
         }
         private void ComboBox7_SelectedIndexChanged(object sender, System.EventArgs e)
         {
