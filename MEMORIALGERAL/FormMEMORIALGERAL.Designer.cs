@@ -64,9 +64,9 @@ namespace MEMORIALGERAL
             // XLPONTO and XLSITUAX with SelectedIndex. In a pick-only list the text changes just
             // when the selection does, and Mono raises only SelectedIndexChanged for it.
             this.ComboBox1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.ComboBox1.SelectedIndexChanged += new System.EventHandler(this.ComboBox1_TextChanged);
+            this.ComboBox1.SelectedIndexChanged += new System.EventHandler(this.ComboBox1_SelectedIndexChanged);
             this.ComboBox2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.ComboBox2.SelectedIndexChanged += new System.EventHandler(this.ComboBox2_TextChanged);
+            this.ComboBox2.SelectedIndexChanged += new System.EventHandler(this.ComboBox2_SelectedIndexChanged);
             this.ComboBox3.Items.AddRange(new object[] { "N", "S" });
             this.ComboBox3.SelectedIndexChanged += new System.EventHandler(this.ComboBox3_SelectedIndexChanged);
             this.ComboBox7.SelectedIndexChanged += new System.EventHandler(this.ComboBox7_SelectedIndexChanged);

@@ -13,7 +13,7 @@ namespace MEMORIALGERAL
         /// </summary>
         public FormMEMORIALGERAL()
         {
-            Load += new System.EventHandler(FormMEMORIAL_Load);
+            Load += new System.EventHandler(FormMEMORIALGERAL_Load);
             this.Resize += new System.EventHandler(FormMEMORIALGERAL_Resize);
 
             // The per-point tables share one index, so row i of every table describes the same point.
@@ -57,7 +57,7 @@ namespace MEMORIALGERAL
         /// Fills every choice list with its defaults first, then reads the saved settings, so that
         /// saved values can replace the defaults.
         /// </summary>
-        private void FormMEMORIAL_Load(object sender, System.EventArgs e)
+        private void FormMEMORIALGERAL_Load(object sender, System.EventArgs e)
         {
             XFLAGVERIFICA = true;
             XLPONTO[0] = "M-Marco";
@@ -288,7 +288,7 @@ namespace MEMORIALGERAL
             CtrlPos[Information.UBound(CtrlPos)].Height = base.Height;
         }
 
-        private void ComboBox1_TextChanged(object eventSender, System.EventArgs eventArgs)
+        private void ComboBox1_SelectedIndexChanged(object eventSender, System.EventArgs eventArgs)
         {
             // Only the first letter of TXTPONTO is swapped for the code letter of the chosen type;
             // e.g. "P-12" with "M-Marco" picked becomes "M-12". The list is pick-only, so
@@ -306,7 +306,7 @@ namespace MEMORIALGERAL
             }
             LBPONTOS_ATUALIZA();
         }
-        private void ComboBox2_TextChanged(object eventSender, System.EventArgs eventArgs)
+        private void ComboBox2_SelectedIndexChanged(object eventSender, System.EventArgs eventArgs)
         {
             // The index lines up with XLSITUAX, the template text for each location name in
             // XLSITUA. The list is pick-only, so the index is always one of them.
